@@ -1,0 +1,26 @@
+using System.Collections;
+using Microsoft.Xna.Framework.Media;
+using PadHost;
+using Xunit;
+
+namespace NeonPrime.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void introPlaysToItsEndThenMainMenuWithMenuMusic()
+        {
+            GameHarness.play(h => steps(h));
+            static IEnumerable steps(GameHarness h)
+            {
+                yield return h.waitFor(() => h.state == "playing video");
+                Assert.Equal(MediaState.Playing, h.videoState);
+                Assert.Equal(10, h.get<System.Collections.Generic.List<System.Collections.Generic.List<SpaceShip>>>("gameLevels").Count);
+                Assert.NotNull(h.get<object>("outro"));
+                Assert.NotNull(h.get<Microsoft.Xna.Framework.Graphics.SpriteFont>("gameOverFont"));
+                yield return h.waitFor(() => h.state == "main menu", 100000);
+                Assert.Equal(MediaState.Stopped, h.videoState);
+            }
+        }
+    }
+}
