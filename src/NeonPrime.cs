@@ -1417,6 +1417,11 @@ namespace NeonPrime
                 if (videoPlayer.Video == intro)
                 {
                     gameState = "main menu";    
+                    isTrialMode = Guide.IsTrialMode;
+                    if (isTrialMode)
+                    {
+                        greyOutButtons();
+                    }
                 }
                 else if (videoPlayer.Video == outro)
                 {

@@ -98,6 +98,7 @@ namespace NeonPrime.Tests
             using (NeonPrime game = new NeonPrime())
             {
                 game.IsFixedTimeStep = false;
+                ((GraphicsDeviceManager)game.Services.GetService(typeof(IGraphicsDeviceManager))).SynchronizeWithVerticalRetrace = false;
                 GameHarness harness = new GameHarness(game, maxFrames);
                 harness.pad = new VirtualPad(game, false);
                 game.Components.Add(harness.pad);
@@ -106,7 +107,7 @@ namespace NeonPrime.Tests
                 game.Run();
                 if (harness.failure != null)
                 {
-                    throw new Exception("Script failed at frame " + harness.frame + " in state " + harness.state, harness.failure);
+                    throw new Exception("Script failed at frame " + harness.frame + " in state " + harness.state + ", level " + harness.get<int>("currentLevel") + ", boss " + harness.get<string>("bossState") + ", ships " + harness.get<List<SpaceShip>>("enemyShips").Count + ", enemy bullets " + harness.get<List<Bullet>>("enemyBullets").Count + ", particles " + harness.get<System.Collections.IList>("explosionParticles").Count, harness.failure);
                 }
             }
         }

@@ -20,6 +20,8 @@ namespace NeonPrime.Tests
                 Assert.NotNull(h.get<Microsoft.Xna.Framework.Graphics.SpriteFont>("gameOverFont"));
                 yield return h.waitFor(() => h.state == "main menu", 100000);
                 Assert.Equal(MediaState.Stopped, h.videoState);
+                Assert.True(h.get<bool>("isTrialMode"));
+                Assert.Equal("b3", h.get<Button[,]>("levelButtons")[2, 0].getTexture().Name);
             }
         }
     }
