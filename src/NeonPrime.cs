@@ -2334,7 +2334,6 @@ namespace NeonPrime
         /// </summary>
         public void loadLevel()
         {
-            enemyShips.Clear();
             // The list is taken from the cache by reference, not copied, so changes made during
             // play also change gameLevels. startGame reloads all the levels to undo them.
             enemyShips = gameLevels[currentLevel - 1];

@@ -80,14 +80,15 @@ namespace NeonPrime.Tests
             GameHarness.play(h => steps(h));
             static IEnumerable steps(GameHarness h)
             {
-                yield return toLevelSelect(h, 1, 1);
+                yield return toLevelSelect(h, 0, 0);
                 yield return h.press(PadButton.A);
                 Assert.Equal("playing game", h.state);
-                Assert.Equal(7, h.get<int>("currentLevel"));
+                Assert.Equal(1, h.get<int>("currentLevel"));
+                Assert.Equal(6, h.get<List<SpaceShip>>("enemyShips").Count);
                 Assert.Equal(5, h.get<int>("lives"));
                 Assert.Equal(0, h.get<int>("continues"));
                 Assert.False(h.get<bool>("storyMode"));
-                Assert.Equal("enemy2", h.get<List<SpaceShip>>("enemyShips")[0].getSpaceShipName());
+                Assert.Equal("enemy1", h.get<List<SpaceShip>>("enemyShips")[0].getSpaceShipName());
                 yield return h.wait(30);
                 yield return clearWave(h);
                 Assert.True(h.get<bool>("gameCompleted"));
