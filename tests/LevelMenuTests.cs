@@ -129,7 +129,7 @@ namespace NeonPrime.Tests
             {
                 yield return toLevelSelect(h, 1, 0);
                 yield return h.press(PadButton.A);
-                h.set("playerScore", 45000);
+                h.set("playerScore", 9000);
                 yield return clearWave(h);
                 yield return h.press(PadButton.DPadLeft);
                 Assert.Equal(0, h.get<int>("namePosition"));
@@ -152,11 +152,11 @@ namespace NeonPrime.Tests
                 Assert.Equal("highscores", h.state);
                 List<string> names = h.get<List<string>>("playerScoresName");
                 Assert.Equal("bzaaaaaaaa", names[1]);
-                Assert.Equal(45000, h.get<List<int>>("playerScores")[1]);
+                Assert.Equal(9000, h.get<List<int>>("playerScores")[1]);
                 Assert.Equal(10, names.Count);
                 string container = Path.Combine(System.Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "EasyStorage", "NeonPrime_Save");
-                Assert.Equal("bzaaaaaaaa:45000", File.ReadAllLines(Path.Combine(container, "NeonPrime_HighScores2.dat"))[1]);
-                Assert.DoesNotContain("bzaaaaaaaa:45000", File.ReadAllLines(Path.Combine(container, "NeonPrime_HighScores.dat")));
+                Assert.Equal("bzaaaaaaaa:9000", File.ReadAllLines(Path.Combine(container, "NeonPrime_HighScores2.dat"))[1]);
+                Assert.DoesNotContain("bzaaaaaaaa:9000", File.ReadAllLines(Path.Combine(container, "NeonPrime_HighScores.dat")));
                 yield return h.press(PadButton.B);
                 Assert.Equal("main menu", h.state);
             }
@@ -179,7 +179,7 @@ namespace NeonPrime.Tests
                 Assert.Equal("a", h.get<List<string>>("playerScoresName")[0]);
                 string container = Path.Combine(System.Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "EasyStorage", "NeonPrime_Save");
                 Assert.Equal("a:60000", File.ReadAllLines(Path.Combine(container, "NeonPrime_HighScores.dat"))[0]);
-                Assert.Equal("ace:50000", File.ReadAllLines(Path.Combine(container, "NeonPrime_HighScores1.dat"))[0]);
+                Assert.Equal("ace:10000", File.ReadAllLines(Path.Combine(container, "NeonPrime_HighScores1.dat"))[0]);
             }
         }
     }

@@ -30,8 +30,8 @@ namespace NeonPrime.Tests
                 Assert.False(device.FileExists("NeonPrime_Save", "NeonPrime_HighScores11.dat"));
                 scores.loadHighScores("7", device);
                 Assert.Equal(new List<string> { "ace", "nova", "pulse", "comet", "blaze", "orbit", "ray", "flux", "spark", "dot" }, scores.getPlayerNames());
-                Assert.Equal(50000, scores.getPlayerScores()[0]);
-                Assert.Equal(2500, scores.getPlayerScores()[9]);
+                Assert.Equal(10000, scores.getPlayerScores()[0]);
+                Assert.Equal(100, scores.getPlayerScores()[9]);
             }
         }
 
@@ -44,11 +44,11 @@ namespace NeonPrime.Tests
                 SharedSaveDevice device = newDevice();
                 HighScore scores = new HighScore();
                 scores.createFiles(device);
-                scores.saveHighScores("3", "zed", 26000, device);
+                scores.saveHighScores("3", "zed", 5500, device);
                 scores.loadHighScores("3", device);
-                Assert.Equal(new List<int> { 50000, 40000, 30000, 26000, 25000, 20000, 15000, 10000, 7500, 5000 }, scores.getPlayerScores());
+                Assert.Equal(new List<int> { 10000, 8000, 6000, 5500, 5000, 4000, 3000, 2000, 1000, 500 }, scores.getPlayerScores());
                 Assert.Equal("zed", scores.getPlayerNames()[3]);
-                scores.saveHighScores("3", "low", 100, device);
+                scores.saveHighScores("3", "low", 50, device);
                 scores.loadHighScores("3", device);
                 Assert.DoesNotContain("low", scores.getPlayerNames());
                 Assert.Equal(10, scores.getPlayerNames().Count);
