@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Xunit;
 
 namespace NeonPrime.Tests
@@ -16,15 +17,23 @@ namespace NeonPrime.Tests
             }
         }
 
-        //Function to beat the boss on screen: its head, or every part of the first two, is destroyed.
+        //Function to beat the boss on screen with the game's own hits: a shot on each part of the
+        //first boss and on the head of the last three; the snake boss's parts run out of health.
         private static void beatBoss(GameHarness h)
         {
+            int level = h.get<int>("currentLevel");
             foreach (SpaceShip ship in h.get<List<SpaceShip>>("enemyShips"))
             {
-                if (ship.getSpaceShipStatus() == "bosshead" || h.get<int>("currentLevel") < 3)
+                if (level == 2)
                 {
                     ship.setHealth(0);
-                    ship.setSpaceShipStatus("DEAD");
+                }
+                else if (level == 1 || ship.getSpaceShipStatus() == "bosshead")
+                {
+                    ship.setHealth(1);
+                    Bullet shot = new Bullet(ship.getPosition(), Vector2.Zero, 0, 80);
+                    shot.setTexture(h.game.Content.Load<Texture2D>("missile"));
+                    h.get<List<Bullet>>("playerBullets").Add(shot);
                 }
             }
         }
