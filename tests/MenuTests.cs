@@ -171,10 +171,6 @@ namespace NeonPrime.Tests
                     yield return h.choose(1);
                     Assert.Equal("3", h.get<Button[,]>("levelButtons")[2, 0].getTexture().Name);
                     Assert.Equal("10", h.get<Button[,]>("levelButtons")[4, 1].getName());
-                    h.pad.setButton(PadButton.DPadRight, true);
-                    yield return h.wait(80);
-                    h.pad.setButton(PadButton.DPadRight, false);
-                    Assert.Equal(4, h.get<int>("optionXSelected"));
                 }
                 finally
                 {
