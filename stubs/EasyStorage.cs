@@ -14,18 +14,17 @@ namespace EasyStorage
 
     public enum SaveDeviceEventResponse
     {
-        Nothing,
-        Prompt,
         Force
     }
 
     public static class EasyStorageSettings
     {
-        public static Language[] SupportedLanguages { get; private set; }
+        private static Language[] supportedLanguages;
 
+        //Function to set the languages of the device prompts: this device has no prompt to show.
         public static void SetSupportedLanguages(params Language[] languages)
         {
-            SupportedLanguages = languages;
+            supportedLanguages = languages;
         }
     }
 
@@ -33,14 +32,12 @@ namespace EasyStorage
 
     public class FileActionCompletedEventArgs : EventArgs
     {
-        public FileActionCompletedEventArgs(Exception error, object userState)
+        public FileActionCompletedEventArgs(Exception error)
         {
             Error = error;
-            UserState = userState;
         }
 
         public Exception Error { get; private set; }
-        public object UserState { get; private set; }
     }
 
     public delegate void SaveCompletedEventHandler(object sender, FileActionCompletedEventArgs args);
@@ -104,7 +101,7 @@ namespace EasyStorage
             }
             if (SaveCompleted != null)
             {
-                SaveCompleted(this, new FileActionCompletedEventArgs(error, null));
+                SaveCompleted(this, new FileActionCompletedEventArgs(error));
             }
         }
 

@@ -13,25 +13,23 @@ namespace Microsoft.Xna.Framework.Media
     public sealed class Video
     {
         internal GraphicsDevice graphicsDevice;
-
-        public string FileName { get; internal set; }
-        public TimeSpan Duration { get; internal set; }
-        public int Width { get; internal set; }
-        public int Height { get; internal set; }
-        public float FramesPerSecond { get; internal set; }
+        internal TimeSpan duration;
+        internal int width;
+        internal int height;
     }
 
     internal class VideoReader : ContentTypeReader<Video>
     {
-        //Function to read the fields the content pipeline's video writer wrote.
+        //Function to read the fields the content pipeline's video writer wrote: file name,
+        //duration in milliseconds, width, height, frames a second and soundtrack type.
         protected override Video Read(ContentReader input, Video existingInstance)
         {
             Video video = new Video();
-            video.FileName = input.ReadObject<string>();
-            video.Duration = TimeSpan.FromMilliseconds(input.ReadObject<int>());
-            video.Width = input.ReadObject<int>();
-            video.Height = input.ReadObject<int>();
-            video.FramesPerSecond = input.ReadObject<float>();
+            input.ReadObject<string>();
+            video.duration = TimeSpan.FromMilliseconds(input.ReadObject<int>());
+            video.width = input.ReadObject<int>();
+            video.height = input.ReadObject<int>();
+            input.ReadObject<float>();
             input.ReadObject<int>();
             IGraphicsDeviceService graphicsService = (IGraphicsDeviceService)input.ContentManager.ServiceProvider.GetService(typeof(IGraphicsDeviceService));
             video.graphicsDevice = graphicsService.GraphicsDevice;
@@ -57,7 +55,7 @@ namespace Microsoft.Xna.Framework.Media
         {
             get
             {
-                if (state != MediaState.Stopped && playTime.Elapsed >= Video.Duration)
+                if (state != MediaState.Stopped && playTime.Elapsed >= Video.duration)
                 {
                     Stop();
                 }
@@ -93,10 +91,10 @@ namespace Microsoft.Xna.Framework.Media
         //Function to give the current frame: a blank picture the size of the video.
         public Texture2D GetTexture()
         {
-            if (frame == null || frame.Width != Video.Width || frame.Height != Video.Height)
+            if (frame == null || frame.Width != Video.width || frame.Height != Video.height)
             {
-                frame = new Texture2D(Video.graphicsDevice, Video.Width, Video.Height);
-                Color[] pixels = new Color[Video.Width * Video.Height];
+                frame = new Texture2D(Video.graphicsDevice, Video.width, Video.height);
+                Color[] pixels = new Color[Video.width * Video.height];
                 Array.Fill(pixels, Color.Black);
                 frame.SetData(pixels);
             }

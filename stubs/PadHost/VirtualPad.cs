@@ -52,8 +52,6 @@ namespace PadHost
         private delegate IntPtr JoystickOpen(int deviceIndex);
         [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         private delegate int SetVirtualButton(IntPtr joystick, int button, byte value);
-        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-        private delegate int SetVirtualAxis(IntPtr joystick, int axis, short value);
 
         private const ushort GameControllerType = 1;
         private static readonly IntPtr padName = Marshal.StringToHGlobalAnsi("Virtual Xbox 360 Controller");
@@ -62,7 +60,6 @@ namespace PadHost
         private IndexCall detachVirtual;
         private JoystickOpen joystickOpen;
         private SetVirtualButton setVirtualButton;
-        private SetVirtualAxis setVirtualAxis;
         private RumbleCallback rumbleCallback;
 
         private bool followKeys;
@@ -93,7 +90,6 @@ namespace PadHost
             detachVirtual = Marshal.GetDelegateForFunctionPointer<IndexCall>(NativeLibrary.GetExport(sdl, "SDL_JoystickDetachVirtual"));
             joystickOpen = Marshal.GetDelegateForFunctionPointer<JoystickOpen>(NativeLibrary.GetExport(sdl, "SDL_JoystickOpen"));
             setVirtualButton = Marshal.GetDelegateForFunctionPointer<SetVirtualButton>(NativeLibrary.GetExport(sdl, "SDL_JoystickSetVirtualButton"));
-            setVirtualAxis = Marshal.GetDelegateForFunctionPointer<SetVirtualAxis>(NativeLibrary.GetExport(sdl, "SDL_JoystickSetVirtualAxis"));
             rumbleCallback = onRumble;
             plugIn();
             base.Initialize();
@@ -140,16 +136,6 @@ namespace PadHost
             if (joystick != IntPtr.Zero)
             {
                 setVirtualButton(joystick, (int)button, (byte)(pressed ? 1 : 0));
-            }
-        }
-
-        //Function to tilt the left stick: x and y from -1 to 1, up is positive as on the pad.
-        public void setLeftStick(float x, float y)
-        {
-            if (joystick != IntPtr.Zero)
-            {
-                setVirtualAxis(joystick, 0, (short)(x * 32767));
-                setVirtualAxis(joystick, 1, (short)(-y * 32767));
             }
         }
 
