@@ -214,6 +214,38 @@ namespace NeonPrime.Tests
             yield return wait(15);
         }
 
+        //Function to start a story game from the main menu and be in play.
+        public IEnumerable toStoryGame()
+        {
+            yield return toMainMenu();
+            yield return choose(0);
+            yield return waitFor(() => state == "playing game");
+        }
+
+        //Function to hold a direction long enough to step a menu cursor several times.
+        public IEnumerable hold(PadButton button)
+        {
+            pad.setButton(button, true);
+            yield return wait(80);
+            pad.setButton(button, false);
+            yield return wait(14);
+        }
+
+        //Function to clear the wave on screen: each ship's health runs out and the game marks it dead.
+        public void clearWave()
+        {
+            foreach (SpaceShip ship in get<List<SpaceShip>>("enemyShips"))
+            {
+                ship.setHealth(0);
+            }
+        }
+
+        //The folder the stand-in save device keeps the game's score files in.
+        public static string saveFolder
+        {
+            get { return Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "EasyStorage", "NeonPrime_Save"); }
+        }
+
         //Function to move the main menu cursor to a button and choose it.
         public IEnumerable choose(int downs)
         {

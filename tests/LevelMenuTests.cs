@@ -9,15 +9,6 @@ namespace NeonPrime.Tests
 {
     public class LevelMenuTests
     {
-        //Function to hold a direction long enough to step the cursor several times.
-        private static IEnumerable hold(GameHarness h, PadButton button)
-        {
-            h.pad.setButton(button, true);
-            yield return h.wait(80);
-            h.pad.setButton(button, false);
-            yield return h.wait(14);
-        }
-
         //Function to open the level menu of the full game and pick the level at a column and row.
         private static IEnumerable toLevelSelect(GameHarness h, int column, int row)
         {
@@ -36,13 +27,10 @@ namespace NeonPrime.Tests
             Assert.Equal("level select", h.state);
         }
 
-        //Function to clear the wave of a single level: each ship's health runs out.
+        //Function to clear the wave of a single level and reach name entry.
         private static IEnumerable clearWave(GameHarness h)
         {
-            foreach (SpaceShip ship in h.get<List<SpaceShip>>("enemyShips"))
-            {
-                ship.setHealth(0);
-            }
+            h.clearWave();
             yield return h.waitFor(() => h.state == "game over", 600);
         }
 
@@ -56,13 +44,13 @@ namespace NeonPrime.Tests
                 Guide.IsTrialMode = false;
                 yield return h.choose(1);
                 Assert.Equal("level menu", h.state);
-                yield return hold(h, PadButton.DPadRight);
+                yield return h.hold(PadButton.DPadRight);
                 Assert.Equal(4, h.get<int>("optionXSelected"));
-                yield return hold(h, PadButton.DPadDown);
+                yield return h.hold(PadButton.DPadDown);
                 Assert.Equal(1, h.get<int>("optionYSelected"));
                 Assert.True(h.get<Button[,]>("levelButtons")[4, 1].getIsSelected());
-                yield return hold(h, PadButton.DPadUp);
-                yield return hold(h, PadButton.DPadLeft);
+                yield return h.hold(PadButton.DPadUp);
+                yield return h.hold(PadButton.DPadLeft);
                 Assert.Equal(0, h.get<int>("optionXSelected"));
                 Assert.Equal(0, h.get<int>("optionYSelected"));
                 yield return h.press(PadButton.A);
@@ -103,7 +91,7 @@ namespace NeonPrime.Tests
             static IEnumerable steps(GameHarness h)
             {
                 yield return h.toMainMenu();
-                string container = Path.Combine(System.Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "EasyStorage", "NeonPrime_Save");
+                string container = GameHarness.saveFolder;
                 File.WriteAllLines(Path.Combine(container, "NeonPrime_HighScores4.dat"), new[] { "four:444" });
                 Guide.IsTrialMode = false;
                 yield return h.choose(1);
@@ -154,7 +142,7 @@ namespace NeonPrime.Tests
                 Assert.Equal("bzaaaaaaaa", names[1]);
                 Assert.Equal(9000, h.get<List<int>>("playerScores")[1]);
                 Assert.Equal(10, names.Count);
-                string container = Path.Combine(System.Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "EasyStorage", "NeonPrime_Save");
+                string container = GameHarness.saveFolder;
                 Assert.Equal("bzaaaaaaaa:9000", File.ReadAllLines(Path.Combine(container, "NeonPrime_HighScores2.dat"))[1]);
                 Assert.DoesNotContain("bzaaaaaaaa:9000", File.ReadAllLines(Path.Combine(container, "NeonPrime_HighScores.dat")));
                 yield return h.press(PadButton.B);
@@ -168,16 +156,14 @@ namespace NeonPrime.Tests
             GameHarness.play(h => steps(h));
             static IEnumerable steps(GameHarness h)
             {
-                yield return h.toMainMenu();
-                yield return h.choose(0);
-                yield return h.waitFor(() => h.state == "playing game");
+                yield return h.toStoryGame();
                 h.set("playerScore", 60000);
                 h.set("gameState", "game over");
                 yield return h.wait(2);
                 yield return h.press(PadButton.Start);
                 Assert.Equal("highscores", h.state);
                 Assert.Equal("a", h.get<List<string>>("playerScoresName")[0]);
-                string container = Path.Combine(System.Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "EasyStorage", "NeonPrime_Save");
+                string container = GameHarness.saveFolder;
                 Assert.Equal("a:60000", File.ReadAllLines(Path.Combine(container, "NeonPrime_HighScores.dat"))[0]);
                 Assert.Equal("ace:10000", File.ReadAllLines(Path.Combine(container, "NeonPrime_HighScores1.dat"))[0]);
             }

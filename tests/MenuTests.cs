@@ -91,9 +91,7 @@ namespace NeonPrime.Tests
             GameHarness.play(h => steps(h));
             static IEnumerable steps(GameHarness h)
             {
-                yield return h.toMainMenu();
-                yield return h.choose(0);
-                yield return h.waitFor(() => h.state == "playing game");
+                yield return h.toStoryGame();
                 yield return h.press(PadButton.Start);
                 Assert.Equal("game paused", h.state);
                 yield return h.press(PadButton.A);
@@ -131,9 +129,7 @@ namespace NeonPrime.Tests
             GameHarness.play(h => steps(h));
             static IEnumerable steps(GameHarness h)
             {
-                yield return h.toMainMenu();
-                yield return h.choose(0);
-                yield return h.waitFor(() => h.state == "playing game");
+                yield return h.toStoryGame();
                 SpaceShip player = h.get<SpaceShip>("playerShip");
                 h.call("initiaiseBullet", player.getPosition(), 90, 0, h.game.Content.Load<Texture2D>("bullet"), 100);
                 yield return h.wait(3);
@@ -157,11 +153,8 @@ namespace NeonPrime.Tests
                 yield return h.press(PadButton.B);
                 Assert.False(h.get<bool>("marketplaceLoginError"));
                 yield return h.choose(1);
-                h.pad.setButton(PadButton.DPadRight, true);
-                yield return h.wait(80);
-                h.pad.setButton(PadButton.DPadRight, false);
+                yield return h.hold(PadButton.DPadRight);
                 Assert.Equal(1, h.get<int>("optionXSelected"));
-                yield return h.wait(14);
                 yield return h.press(PadButton.B);
                 Assert.Equal("main menu", h.state);
                 yield return h.wait(14);

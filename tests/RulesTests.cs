@@ -8,14 +8,6 @@ namespace NeonPrime.Tests
 {
     public class RulesTests
     {
-        //Function to start a story game and be in play.
-        private static IEnumerable inPlay(GameHarness h)
-        {
-            yield return h.toMainMenu();
-            yield return h.choose(0);
-            yield return h.waitFor(() => h.state == "playing game");
-        }
-
         private static Bullet playerBullet(GameHarness h, Vector2 position, Texture2D texture)
         {
             Bullet bullet = new Bullet(position, Vector2.Zero, 0, 80);
@@ -30,7 +22,7 @@ namespace NeonPrime.Tests
             GameHarness.play(h => steps(h));
             static IEnumerable steps(GameHarness h)
             {
-                yield return inPlay(h);
+                yield return h.toStoryGame();
                 SpaceShip enemy = h.get<List<SpaceShip>>("enemyShips")[0];
                 SpaceShip player = h.get<SpaceShip>("playerShip");
                 enemy.setPosition(new Vector2(400, 300));
@@ -69,7 +61,7 @@ namespace NeonPrime.Tests
             GameHarness.play(h => steps(h));
             static IEnumerable steps(GameHarness h)
             {
-                yield return inPlay(h);
+                yield return h.toStoryGame();
                 List<SpaceShip> enemies = h.get<List<SpaceShip>>("enemyShips");
                 SpaceShip player = h.get<SpaceShip>("playerShip");
                 SpaceShip carrier = enemies[1];
@@ -113,7 +105,7 @@ namespace NeonPrime.Tests
             GameHarness.play(h => steps(h));
             static IEnumerable steps(GameHarness h)
             {
-                yield return inPlay(h);
+                yield return h.toStoryGame();
                 h.set("playerScore", 29990);
                 yield return h.wait(2);
                 Assert.Equal(3, h.get<int>("lives"));
@@ -137,7 +129,7 @@ namespace NeonPrime.Tests
             GameHarness.play(h => steps(h));
             static IEnumerable steps(GameHarness h)
             {
-                yield return inPlay(h);
+                yield return h.toStoryGame();
                 SpaceShip player = h.get<SpaceShip>("playerShip");
                 h.set("weaponPowerLevel", 3);
                 h.get<List<SpaceShip>>("enemyShips")[0].setPosition(player.getPosition());
@@ -163,7 +155,7 @@ namespace NeonPrime.Tests
             GameHarness.play(h => steps(h));
             static IEnumerable steps(GameHarness h)
             {
-                yield return inPlay(h);
+                yield return h.toStoryGame();
                 h.get<SpaceShip>("playerShip").setHealth(1000000);
                 SpaceShip ship = h.get<List<SpaceShip>>("enemyShips")[0];
                 Assert.Equal("waiting", ship.getSpaceShipStatus());
@@ -188,7 +180,7 @@ namespace NeonPrime.Tests
             GameHarness.play(h => steps(h));
             static IEnumerable steps(GameHarness h)
             {
-                yield return inPlay(h);
+                yield return h.toStoryGame();
                 int[] spawnTimes = { 100, 17, 28, 15, 10 };
                 int[] volleysToMines = { 0, 0, 16, 26, 51 };
                 int[] minesDropped = { 0, 0, 1, 1, 4 };

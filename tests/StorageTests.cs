@@ -64,7 +64,7 @@ namespace NeonPrime.Tests
             GameHarness.play(h => steps(h));
             static IEnumerable steps(GameHarness h)
             {
-                string container = Path.Combine(System.Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "EasyStorage", "NeonPrime_Save");
+                string container = GameHarness.saveFolder;
                 yield return h.toMainMenu();
                 yield return h.wait(3);
                 Assert.True(File.Exists(Path.Combine(container, "NeonPrime_HighScores.dat")));

@@ -8,15 +8,6 @@ namespace NeonPrime.Tests
 {
     public class StoryTests
     {
-        //Function to clear the wave on screen: each ship's health runs out and the game marks it dead.
-        private static void clearWave(GameHarness h)
-        {
-            foreach (SpaceShip ship in h.get<List<SpaceShip>>("enemyShips"))
-            {
-                ship.setHealth(0);
-            }
-        }
-
         //Function to beat the boss on screen with the game's own hits: a shot on each part of the
         //first boss and on the head of the last three; the snake boss's parts run out of health.
         private static void beatBoss(GameHarness h)
@@ -44,9 +35,7 @@ namespace NeonPrime.Tests
             GameHarness.play(h => steps(h), 60000);
             static IEnumerable steps(GameHarness h)
             {
-                yield return h.toMainMenu();
-                yield return h.choose(0);
-                yield return h.waitFor(() => h.state == "playing game");
+                yield return h.toStoryGame();
                 Assert.Equal(3, h.get<int>("lives"));
                 Assert.Equal(3, h.get<int>("continues"));
                 Assert.True(h.get<bool>("storyMode"));
@@ -55,7 +44,7 @@ namespace NeonPrime.Tests
                     Assert.Equal(level, h.get<int>("currentLevel"));
                     h.set("lives", 50);
                     yield return h.waitFor(() => h.get<List<SpaceShip>>("enemyShips").FindAll(s => s.getPosition().Y > 0).Count > 0);
-                    clearWave(h);
+                    h.clearWave();
                     yield return h.waitFor(() => h.get<string>("bossState") != "false");
                     yield return h.waitFor(() => h.get<string>("bossState") == "fighting", 4000);
                     yield return h.wait(30);
@@ -80,9 +69,7 @@ namespace NeonPrime.Tests
             GameHarness.play(h => steps(h));
             static IEnumerable steps(GameHarness h)
             {
-                yield return h.toMainMenu();
-                yield return h.choose(0);
-                yield return h.waitFor(() => h.state == "playing game");
+                yield return h.toStoryGame();
                 h.set("lives", 1);
                 h.set("continues", 0);
                 SpaceShip enemy = h.get<List<SpaceShip>>("enemyShips")[0];
