@@ -20,6 +20,10 @@ namespace NeonPrime.Tests
                 Assert.NotNull(h.get<Microsoft.Xna.Framework.Graphics.SpriteFont>("gameOverFont"));
                 yield return h.waitFor(() => h.state == "main menu", 100000);
                 Assert.Equal(MediaState.Stopped, h.videoState);
+                Assert.Same(h.get<Song[]>("levelMusic")[5], MediaPlayer.Queue.ActiveSong);
+                //A song that ends just as playMusic starts another can lock MonoGame's player, so each lasts minutes.
+                Assert.All(h.get<Song[]>("levelMusic"), song => Assert.True(song.Duration.TotalMinutes > 2, song.Name));
+                Assert.All(h.get<Song[]>("bossMusic"), song => Assert.True(song.Duration.TotalMinutes > 2, song.Name));
                 Assert.True(h.get<bool>("isTrialMode"));
                 Assert.Equal("b3", h.get<Button[,]>("levelButtons")[2, 0].getTexture().Name);
             }
