@@ -90,16 +90,8 @@ namespace NeonPrime.Tests
             GameHarness.play(h => steps(h));
             static IEnumerable steps(GameHarness h)
             {
-                yield return h.toMainMenu();
-                string container = GameHarness.saveFolder;
-                File.WriteAllLines(Path.Combine(container, "NeonPrime_HighScores4.dat"), new[] { "four:444" });
-                Guide.IsTrialMode = false;
-                yield return h.choose(1);
-                for (int index = 0; index < 3; index++)
-                {
-                    yield return h.press(PadButton.DPadRight);
-                }
-                yield return h.press(PadButton.A);
+                yield return toLevelSelect(h, 3, 0);
+                File.WriteAllLines(Path.Combine(GameHarness.saveFolder, "NeonPrime_HighScores4.dat"), new[] { "four:444" });
                 yield return h.press(PadButton.DPadDown);
                 yield return h.press(PadButton.A);
                 Assert.Equal("highscores", h.state);
