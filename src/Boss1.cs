@@ -225,13 +225,13 @@ namespace NeonPrime
                 // already have a texture.
                 bossWidth = enemySpaceShips[i].getTexture().Width /2;
 
-                // Because of the else, a ship that widens the left edge is never checked against
-                // the right edge. With one ship left, bossRight would stay at 0, which is why the
-                // single-ship case recalculates both edges below.
+                // Each ship is checked against both edges, so a ship that widens the left edge
+                // can widen the right edge too.
                 if (enemyPosition.X - bossWidth < bossLeft)
                 {
                     bossLeft = enemyPosition.X - bossWidth;
-                } else if (enemyPosition.X + bossWidth > bossRight)
+                }
+                if (enemyPosition.X + bossWidth > bossRight)
                 {
                     bossRight = enemyPosition.X + bossWidth;
                 }

@@ -385,9 +385,8 @@ namespace NeonPrime
                         enemySpaceShips[i].setPosition(position);
                     }
 
-                    // This tests the body's position, not this ship's, so it only marks ships dead
-                    // if the body drops below y 600.
-                    if (position.Y > 600)
+                    // A ship, such as a fallen mine, is marked dead once it drops below y 600.
+                    if (spaceShipPosition.Y > 600)
                     {
                         enemySpaceShips[i].setSpaceShipStatus("DEAD");
                     }

@@ -449,9 +449,8 @@ namespace NeonPrime
                         enemySpaceShips[i].setPosition(tempPosition);
                     }
 
-                    // Once the body passes y 600, every follower processed in this pass is marked
-                    // dead.
-                    if (tempPosition.Y > 600)
+                    // A ship, such as a fallen mine, is marked dead once it drops below y 600.
+                    if (newPosition.Y > 600)
                     {
                         enemySpaceShips[i].setSpaceShipStatus("DEAD");
                     }

@@ -49,7 +49,7 @@ namespace NeonPrime
 
             public double findOpposite(double angle, double hypotenuse)
             {
-                double returnValue = hypotenuse / Math.Sin(angle);
+                double returnValue = hypotenuse * Math.Sin(angle / 57.29578);
                 return returnValue;
             }
 
@@ -91,7 +91,7 @@ namespace NeonPrime
                 // the result stays 0.
                 if (hypotenuse > 0)
                 {
-                    returnValue = Math.Asin(opposite / hypotenuse);
+                    returnValue = Math.Asin(opposite / hypotenuse) * 57.29578;
                 }
 
                 // Straight vertical and horizontal cases are handled first. In those cases the

@@ -51,8 +51,7 @@ namespace NeonPrime
             // each of the Scores.
             List<String> newPlayerDetails = new List<string>();
             String details = "";
-            // Adds files 1 to 11, but the save loop stops at Count - 1, so file 11 is never
-            // written.
+            // Adds files 1 to 11; the save loop below writes every file in the list.
             for (int i = 1; i < 12; i++)
             {
                 fileNames.Add("NeonPrime_HighScores" + i.ToString() + ".dat");
@@ -99,7 +98,7 @@ namespace NeonPrime
             }
 
             // Saves all the highscores to the file
-            for (int i = 0; i < fileNames.Count - 1; i++)
+            for (int i = 0; i < fileNames.Count; i++)
             {
 
                 // This delegate captures newPlayerDetails and not i, so every file gets the same

@@ -439,9 +439,6 @@ namespace NeonPrime
         public void initiaiseBullet(Vector2 bulletPosition, int orientation, int bulletSpeed, Texture2D bulletTexture, int hitDamage)
         {
             Vector2 bulletVelocity; bulletVelocity = new Vector2();
-            // The hitDamage argument is overwritten here, so every bullet created through this
-            // method carries 100 damage whatever the caller passes in.
-            hitDamage = 100;
             bulletVelocity = gameCalculations.calculateVelocity(orientation, bulletSpeed); 
             // The third Bullet argument is the draw orientation: the travel angle plus 90 lines
             // the sprite up with its direction of flight.
@@ -1079,7 +1076,8 @@ namespace NeonPrime
                     for (int index1 = 0; index1 < enemyShips.Count; index1++)
                     {
                         //bosses manage this collision internally due to sheer size of boss ship collection detection bounding area
-                        if (enemyShips[index1].getSpaceShipStatus() != "boss" && enemyShips[index1].getSpaceShipStatus() != "bosseye")
+                        //ships already killed this frame are not hit again
+                        if (enemyShips[index1].getSpaceShipStatus() != "boss" && enemyShips[index1].getSpaceShipStatus() != "bosseye" && enemyShips[index1].getSpaceShipStatus() != "DEAD")
                         {
                             collision = pixelCollisionDetection(playerBullets[index].getCenterPosition(), playerBullets[index].getTexture(), playerBullets[index].getTextureData(),
                             enemyShips[index1].getCenterPosition(), enemyShips[index1].getTexture(), enemyShips[index1].getTextureData());
@@ -1120,6 +1118,7 @@ namespace NeonPrime
                                         createPowerUp(index1);
                                     }
                                 }
+                                break;
                             }
                         } 
                     }
@@ -2360,6 +2359,7 @@ namespace NeonPrime
 
             SharedSaveDevice device = new SharedSaveDevice();
           
+            Components.Remove(saveDevice as IGameComponent);
             Components.Add(device);
             saveDevice = device;
             // Cancelling device selection or unplugging the device forces the prompt to appear

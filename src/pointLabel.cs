@@ -90,9 +90,12 @@ namespace NeonPrime
 
                 // Byte subtraction wraps if fadeColour exceeds the remaining value, which
                 // setLabelTime after construction can cause.
-                pointsColour.R -= fadeColour.R;
-                pointsColour.G -= fadeColour.G;
-                pointsColour.B -= fadeColour.B;
+                if (fadePoints)
+                {
+                    pointsColour.R -= fadeColour.R;
+                    pointsColour.G -= fadeColour.G;
+                    pointsColour.B -= fadeColour.B;
+                }
             }
 
             else

@@ -20,6 +20,7 @@ namespace NeonPrime.Tests
             Assert.Equal(7, calculations.getXDistance(10, 3));
             Assert.Equal(0, calculations.getYDistance(4, 4));
             Assert.Equal(9, calculations.getYDistance(-4, 5));
+            Assert.Equal(5, calculations.findOpposite(30, 10), 4);
         }
 
         [Fact]
@@ -30,11 +31,12 @@ namespace NeonPrime.Tests
             Assert.Equal(90, calculations.calculateAngle(0, 0, 10, 0));
             Assert.Equal(270, calculations.calculateAngle(10, 0, 0, 0));
             Assert.Equal(0, calculations.calculateAngle(5, 5, 5, 5));
-            double asin = System.Math.Asin(0.6);
-            Assert.Equal(asin + 90, calculations.calculateAngle(0, 0, 40, 30), 6);
-            Assert.Equal(270 - asin, calculations.calculateAngle(40, 0, 0, 30), 6);
-            Assert.Equal(asin + 270, calculations.calculateAngle(40, 30, 0, 0), 6);
-            Assert.Equal(90 - asin, calculations.calculateAngle(0, 30, 40, 0), 6);
+            // The 3-4-5 triangle's angle is 36.87 degrees.
+            double asin = 36.87;
+            Assert.Equal(asin + 90, calculations.calculateAngle(0, 0, 40, 30), 2);
+            Assert.Equal(270 - asin, calculations.calculateAngle(40, 0, 0, 30), 2);
+            Assert.Equal(asin + 270, calculations.calculateAngle(40, 30, 0, 0), 2);
+            Assert.Equal(90 - asin, calculations.calculateAngle(0, 30, 40, 0), 2);
             Assert.Equal(40, calculations.calculateRelativeAngle(30, 350));
             Assert.Equal(10, calculations.calculateRelativeAngle(730, 0));
             Assert.Equal(360, calculations.calculateRelativeAngle(360, 0));

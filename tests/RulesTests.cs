@@ -42,10 +42,10 @@ namespace NeonPrime.Tests
                 Assert.True(enemy.getTakingDamage());
                 // In the level 1 boss fight an enemy shot takes 501 on top of its own damage.
                 h.set("bossState", "fighting");
-                h.call("initiaiseBullet", player.getPosition(), 90, 0, h.game.Content.Load<Texture2D>("bullet"), 100);
+                h.call("initiaiseBullet", player.getPosition(), 90, 0, h.game.Content.Load<Texture2D>("bullet"), 50);
                 h.call("enemyBulletsCollisionDetection");
                 h.set("bossState", "false");
-                Assert.Equal(1500 - 100 - 501, player.getHealth());
+                Assert.Equal(1500 - 50 - 501, player.getHealth());
                 // Touching an enemy kills whatever the health.
                 enemy.setPosition(player.getPosition());
                 h.call("enemyCollisionDetection");
@@ -62,6 +62,9 @@ namespace NeonPrime.Tests
             static IEnumerable steps(GameHarness h)
             {
                 yield return h.toStoryGame();
+                // The game's placeholder particle label does not fade.
+                object label = h.get<object>("particlePointsLabel");
+                Assert.Equal(new Color(121, 252, 146), label.GetType().GetMethod("getColour").Invoke(label, null));
                 List<SpaceShip> enemies = h.get<List<SpaceShip>>("enemyShips");
                 SpaceShip player = h.get<SpaceShip>("playerShip");
                 SpaceShip carrier = enemies[1];
@@ -70,8 +73,12 @@ namespace NeonPrime.Tests
                 carrier.setHealth(50);
                 h.set("enemiesKilled", 19);
                 int score = h.get<int>("playerScore");
+                // Two shots reach it in the same frame: the second does not kill it again.
                 playerBullet(h, new Vector2(400, 300), h.game.Content.Load<Texture2D>("missile"));
+                Bullet second = playerBullet(h, new Vector2(400, 300), h.game.Content.Load<Texture2D>("missile"));
                 h.call("playerBulletsCollisionDetection");
+                Assert.NotEqual("DEAD", second.getBulletStatus());
+                Assert.Equal(20, h.get<int>("enemiesKilled"));
                 Assert.Equal(2, h.get<int>("combinationRatio"));
                 Assert.Equal("DEAD", carrier.getSpaceShipStatus());
                 Assert.Equal(score + 10 + 100 * 2, h.get<int>("playerScore"));
@@ -197,6 +204,17 @@ namespace NeonPrime.Tests
                     }
                     boss.updateBoss();
                     Assert.True(boss.checkSpawnBullet());
+                    if (level == 1)
+                    {
+                        // Two ships left at the right side, the later one further left: the boss turns and drops.
+                        List<SpaceShip> ships = boss.getBoss();
+                        ships.RemoveRange(2, ships.Count - 2);
+                        ships[0].setPosition(new Vector2(850, 100));
+                        ships[1].setPosition(new Vector2(800, 100));
+                        boss.updateBoss();
+                        Assert.Equal(110, ships[0].getPosition().Y);
+                        Assert.True(ships[0].getPosition().X < 850);
+                    }
                     if (level > 2)
                     {
                         List<SpaceShip> parts = boss.getBoss();

@@ -27,7 +27,7 @@ namespace NeonPrime.Tests
                 scores.createFiles(device);
                 Assert.True(device.FileExists("NeonPrime_Save", "NeonPrime_HighScores.dat"));
                 Assert.True(device.FileExists("NeonPrime_Save", "NeonPrime_HighScores10.dat"));
-                Assert.False(device.FileExists("NeonPrime_Save", "NeonPrime_HighScores11.dat"));
+                Assert.True(device.FileExists("NeonPrime_Save", "NeonPrime_HighScores11.dat"));
                 scores.loadHighScores("7", device);
                 Assert.Equal(new List<string> { "ace", "nova", "pulse", "comet", "blaze", "orbit", "ray", "flux", "spark", "dot" }, scores.getPlayerNames());
                 Assert.Equal(10000, scores.getPlayerScores()[0]);
