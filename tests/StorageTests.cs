@@ -17,7 +17,7 @@ namespace NeonPrime.Tests
         }
 
         [Fact]
-        public void createFilesSeedsTheStoryAndTenLevelTablesFromTheShippedFile()
+        public void createFilesSeedsTheStoryAndElevenLevelTablesFromTheShippedFile()
         {
             GameHarness.isolated((System.Action)body, body);
             static void body()
