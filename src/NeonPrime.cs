@@ -3058,7 +3058,7 @@ namespace NeonPrime
             }
             for (int bulletIndex = 0; bulletIndex < explosionParticles.Count; bulletIndex++)
             {
-                explosionParticles[bulletIndex].updateBullet();
+                explosionParticles[bulletIndex].updateParticle();
             }
             for (int index = 0; index < pointLabels.Count; index++)
             {

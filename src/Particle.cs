@@ -101,7 +101,7 @@ namespace NeonPrime
         /// lifeSpan of zero or less at start never reaches it and the particle never dies on its
         /// own.
         /// </summary>
-        public void updateBullet()
+        public void updateParticle()
         {
             if (status != "DEAD")
             {

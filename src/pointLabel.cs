@@ -31,14 +31,14 @@ namespace NeonPrime
             displayPoints = true;
             fadePoints = newFadePoints; 
             pointsColour = newPointsColour;
-            getFadeColour();
+            calculateFadeColour();
         }
 
         /// <summary>
         /// Per-frame fade step, e.g. R 255 over 60 frames gives 4 per frame; labelTime must not be
         /// zero here or the division throws.
         /// </summary>
-        public void getFadeColour()
+        public void calculateFadeColour()
         {
             // Integer division truncates, so the colour ends a little above black rather than
             // exactly zero.
@@ -67,9 +67,9 @@ namespace NeonPrime
             points = newPoints;
         }
 
-        public void setLabelTime(int newRumbleTime)
+        public void setLabelTime(int newLabelTime)
         {
-            labelTime = newRumbleTime;
+            labelTime = newLabelTime;
         }
 
         public bool getToDisplayPoints()
