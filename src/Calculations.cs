@@ -49,8 +49,7 @@ namespace NeonPrime
 
             public double findOpposite(double angle, double hypotenuse)
             {
-                double returnValue = hypotenuse * Math.Sin(angle / 57.29578);
-                return returnValue;
+                return hypotenuse * Math.Sin(angle / 57.29578);
             }
 
 

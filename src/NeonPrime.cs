@@ -1101,7 +1101,7 @@ namespace NeonPrime
                                     // every 20 kills: kills 0 to 19 give 1, kills 20 to 39 give 2.
                                     // spawnPlayer sets enemiesKilled back to 0, but it leaves
                                     // combinationRatio alone until the next kill.
-                                    combinationRatio = (int)enemiesKilled / 20 + 1;
+                                    combinationRatio = enemiesKilled / 20 + 1;
                                     createPointsLabel(enemyShips[index1]);
                                     enemyExplosion.Play(soundVolume, 0.0f, 0.0f);
                                     enemyShips[index1].setSpaceShipStatus("DEAD");                                    
@@ -1230,7 +1230,7 @@ namespace NeonPrime
                     playerHealth = playerShip.getHealth();
                     // A power-up restores half of the 1500 maximum, which is 750, and the result
                     // is clamped so health never goes above 1500.
-                    playerHealth += (int)(maxHealth/2);
+                    playerHealth += maxHealth/2;
                     if (playerHealth > maxHealth)
                     {
                         playerHealth = maxHealth;
@@ -2306,8 +2306,8 @@ namespace NeonPrime
                 enemyShips[index].setShipSpeed(spaceShipMovement);
                 // Velocity is worked out once from the start-to-target angle at speed 4, so
                 // updateEnemyShips does no trigonometry each frame.
-                float invertedTargetOrientation = (float)gameCalculations.AngleBetween(enemyShips[index].getTargetPosition(), enemyShips[index].getPosition()); //angle and velocity once before game starts
-                Vector2 velocity = gameCalculations.calculateVelocity(((float)invertedTargetOrientation + 90), spaceShipMovement);
+                float invertedTargetOrientation = gameCalculations.AngleBetween(enemyShips[index].getTargetPosition(), enemyShips[index].getPosition()); //angle and velocity once before game starts
+                Vector2 velocity = gameCalculations.calculateVelocity((invertedTargetOrientation + 90), spaceShipMovement);
                 int rateOfFire = enemyShips[index].getRateOfFire();
                 if (currentLevel < 6)
                 {
@@ -2387,7 +2387,7 @@ namespace NeonPrime
 
             // Gameplay bounds are fixed at 1024 by 600 from Y 100, whatever the viewport is.
             // gameControls clamps the ship inside these.
-            safeBounds = new Rectangle((int)(0), (int)(100), (int)(1024), (int)(600));
+            safeBounds = new Rectangle(0, 100, 1024, 600);
         }
         /// <summary>
         /// Raised when the save device has completed saving a file
