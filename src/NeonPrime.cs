@@ -1519,16 +1519,17 @@ namespace NeonPrime
             // steering the ship.
             if (bossState != "intro")
             {
-                // The empty if-bodies mean "no input". The else branch moves 5 pixels, and only
-                // horizontal movement is added to playersShipVelocity, for the bullet offsets.
+                // The empty if-bodies mean "no input". The else branch moves PersonMoveSpeed
+                // pixels, and only horizontal movement is added to playersShipVelocity, for the
+                // bullet offsets.
                 if (!previousKeyboardState.IsKeyDown(Keys.A) && !previousKeyboardState.IsKeyDown(Keys.Left) &&
                     gamePadState.DPad.Left != ButtonState.Pressed && gamePadState.ThumbSticks.Left.X >= -0.2)
                 {
                 }
                 else
                 {
-                    playerPosition.X = playerPosition.X - 5;
-                    playersShipVelocity.X = playersShipVelocity.X - 5;
+                    playerPosition.X = playerPosition.X - PersonMoveSpeed;
+                    playersShipVelocity.X = playersShipVelocity.X - PersonMoveSpeed;
                 }
                 if (!previousKeyboardState.IsKeyDown(Keys.D) && !previousKeyboardState.IsKeyDown(Keys.Right) &&
                     gamePadState.DPad.Right != ButtonState.Pressed && gamePadState.ThumbSticks.Left.X <= 0.2)
@@ -1536,8 +1537,8 @@ namespace NeonPrime
                 }
                 else
                 {
-                    playerPosition.X = playerPosition.X + 5;
-                    playersShipVelocity.X = playersShipVelocity.X + 5;
+                    playerPosition.X = playerPosition.X + PersonMoveSpeed;
+                    playersShipVelocity.X = playersShipVelocity.X + PersonMoveSpeed;
                 }
                 if (!previousKeyboardState.IsKeyDown(Keys.W) && !previousKeyboardState.IsKeyDown(Keys.Up) &&
                     gamePadState.DPad.Up != ButtonState.Pressed && gamePadState.ThumbSticks.Left.Y <= 0.2)
@@ -1545,12 +1546,12 @@ namespace NeonPrime
                 }
                 else
                 {
-                    playerPosition.Y = playerPosition.Y - 5;
+                    playerPosition.Y = playerPosition.Y - PersonMoveSpeed;
                 }
                 if (previousKeyboardState.IsKeyDown(Keys.S) || previousKeyboardState.IsKeyDown(Keys.Down) ||
                     gamePadState.DPad.Down == ButtonState.Pressed || gamePadState.ThumbSticks.Left.Y < -0.2)
                 {
-                    playerPosition.Y = playerPosition.Y + 5;
+                    playerPosition.Y = playerPosition.Y + PersonMoveSpeed;
                 }                
                 if (previousKeyboardState.IsKeyDown(Keys.RightShift) || previousKeyboardState.IsKeyDown(Keys.Space) ||
                     gamePadState.Buttons.A == ButtonState.Pressed)
