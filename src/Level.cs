@@ -83,9 +83,9 @@ namespace NeonPrime
             Vector2 position = new Vector2();
             SpaceShip SS;
             Calculations calculations = new Calculations();
-            String texturePath;
-            int xTan;
-            int yTan;
+            String textureName;
+            int spawnXPosition;
+            int spawnYPosition;
             int targetXPosition;
             int targetYPosition;
             int parsedYStartPosition;
@@ -113,9 +113,9 @@ namespace NeonPrime
             for (int i = 0; i < enemyDetails.Count - 1; i++)
             {
                 String[] parts = enemyDetails[i].Split(',');
-                texturePath = parts[0];
-                xTan = Convert.ToInt32(parts[2]);
-                yTan = Convert.ToInt32(parts[3]);
+                textureName = parts[0];
+                spawnXPosition = Convert.ToInt32(parts[2]);
+                spawnYPosition = Convert.ToInt32(parts[3]);
                 targetXPosition = Convert.ToInt32(parts[4]);
                 targetYPosition = Convert.ToInt32(parts[5]);
                 // The start Y value from the file is shifted down by 20 before it is stored on the
@@ -127,7 +127,7 @@ namespace NeonPrime
                 containsPowerUp = parts[10];
                 doesSMovements = parts[11];
                 Color explosionColour;
-                if (texturePath == "enemy1")
+                if (textureName == "enemy1")
                 {
                     health = 100;
                     // The rate of fire is based on the fixed value 60, not on the parsed start
@@ -136,73 +136,73 @@ namespace NeonPrime
                     rateOfFire = 12 * (yStartPosition / 10);
                     explosionColour = new Color(137, 26, 182);
                 }
-                else if (texturePath == "enemy2")
+                else if (textureName == "enemy2")
                 {
                     health = 300;
                     rateOfFire = 14 * (yStartPosition / 10);
                     explosionColour = new Color(255, 255, 0);
                 }
-                else if (texturePath == "enemy3")
+                else if (textureName == "enemy3")
                 {
                     health = 300;
                     rateOfFire = 13 * (yStartPosition / 10);
                     explosionColour = new Color(0, 255, 50);
                 }
-                else if (texturePath == "enemy4")
+                else if (textureName == "enemy4")
                 {
                     health = 100;
                     rateOfFire = 12 * (yStartPosition / 10);
                     explosionColour = new Color(0, 255, 50);
                 }
-                else if (texturePath == "enemy5")
+                else if (textureName == "enemy5")
                 {
                     health = 200;
                     rateOfFire = 12 * (yStartPosition / 10);
                     explosionColour = new Color(0, 255, 50);
                 }
-                else if (texturePath == "enemy6")
+                else if (textureName == "enemy6")
                 {
                     health = 100;
                     rateOfFire = 12 * (yStartPosition / 10);
                     explosionColour = new Color(0, 59, 255);
                 }
-                else if (texturePath == "enemy7")
+                else if (textureName == "enemy7")
                 {
                     health = 50;
                     rateOfFire = 12 * (yStartPosition / 10);
                     explosionColour = new Color(255, 255 ,0);
                 }
-                else if (texturePath == "enemy8")
+                else if (textureName == "enemy8")
                 {
                     health = 100;
                     rateOfFire = 12 * (yStartPosition / 10);
                     explosionColour = new Color(255, 0, 149);
                 }
-                else if (texturePath == "enemy9")
+                else if (textureName == "enemy9")
                 {
                     health = 200;
                     rateOfFire = 12 * (yStartPosition / 10);
                     explosionColour = new Color(255, 0, 149);
                 }
-                else if (texturePath == "enemy10")
+                else if (textureName == "enemy10")
                 {
                     health = 300;
                     rateOfFire = 12 * (yStartPosition / 10);
                     explosionColour = new Color(255, 255, 0);
                 }
-                else if (texturePath == "enemy11")
+                else if (textureName == "enemy11")
                 {
                     health = 200;
                     rateOfFire = 13 * (yStartPosition / 10);
                     explosionColour = new Color(255, 106, 0);
                 }
-                else if (texturePath == "enemy12")
+                else if (textureName == "enemy12")
                 {
                     health = 200;
                     rateOfFire = 12 * (yStartPosition / 10);
                     explosionColour = new Color(0, 255, 214);
                 }
-                else if (texturePath == "enemy13")
+                else if (textureName == "enemy13")
                 {
                     health = 300;
                     rateOfFire = 12 * (yStartPosition / 10);
@@ -216,14 +216,14 @@ namespace NeonPrime
                 }
                 // The start X and target X both get the same 162 offset, so the path between them
                 // keeps its shape. Only its horizontal placement changes.
-                SS = createSpaceShip(xTan + 160+2, yTan, texturePath, health);
+                SS = createSpaceShip(spawnXPosition + 160+2, spawnYPosition, textureName, health);
                 position = SS.getPosition();
                 target.X = targetXPosition + 160 + 2;
                 target.Y = targetYPosition;
                 SS.setTargetPosition(target);
                 SS.setArrivedAtTarget(false);
                 SS.setRateOfFire(rateOfFire);
-                SS.setSpaceShipName(texturePath);
+                SS.setSpaceShipName(textureName);
                 // The points for destroying the ship equal its starting health.
                 SS.setPoints(health);
                 // The flag is first set to false here, then set to true below only when the field
@@ -238,8 +238,8 @@ namespace NeonPrime
                 // speeds of 1.8 and 2.4.
                 speed = 3.0;
 
-                double Tan = speed / distance;
-                xVelocity = xDistance * Tan;
+                double speedRatio = speed / distance;
+                xVelocity = xDistance * speedRatio;
                 // Distances are absolute, so the sign is flipped whenever the target lies left of
                 // the start or above it.
                 if (position.X > target.X)
@@ -247,7 +247,7 @@ namespace NeonPrime
                     xVelocity = xVelocity * (-1);
                 }
 
-                yVelocity = yDistance * Tan;
+                yVelocity = yDistance * speedRatio;
                 if (position.Y > target.Y)
                 {
                     yVelocity = yVelocity * (-1);
