@@ -339,12 +339,12 @@ namespace NeonPrime
                         // with the one-bullet rule above, that sets the rhythm of that fight.
                         bulletSpeed = 13;
                     }
-                    int hostileBullet = 0;
+                    int bulletOrientation = 0;
                     bulletPosition.Y = bulletPosition.Y - 40;
                     bulletPosition.X = bulletPosition.X - 1;
                     bulletVelocity.X = 0;
                     bulletVelocity.Y = -bulletSpeed;
-                    Bullet bullet = new Bullet(bulletPosition, bulletVelocity, hostileBullet, hitDamage);
+                    Bullet bullet = new Bullet(bulletPosition, bulletVelocity, bulletOrientation, hitDamage);
                     bullet.setTexture(missileTexture);
                     bullet.setTextureData(missileTextureData);
                     playerBullets.Add(bullet);
@@ -357,7 +357,7 @@ namespace NeonPrime
                 /// </summary>
                 if (weaponPowerLevel > 1)
                 {
-                    int hostileBullet = 0;
+                    int bulletOrientation = 0;
                     bulletPosition = playerShip.getPosition();
                     bulletPosition.X = bulletPosition.X + playersShipVelocity.X; //add ship velocity X component to the bullets allowing for moving and shooting
                     bulletPosition.Y = bulletPosition.Y - 6;
@@ -365,7 +365,7 @@ namespace NeonPrime
                     
                     bulletVelocity.X = 0;
                     bulletVelocity.Y = -bulletSpeed;
-                    Bullet bullet2 = new Bullet(bulletPosition, bulletVelocity, hostileBullet, hitTier2);
+                    Bullet bullet2 = new Bullet(bulletPosition, bulletVelocity, bulletOrientation, hitTier2);
                     bullet2.setTexture(bullet3Texture);
                     bullet2.setTextureData(bullet3TextureData);
                     playerBullets.Add(bullet2);
@@ -374,7 +374,7 @@ namespace NeonPrime
                     bulletPosition.X = bulletPosition.X + playersShipVelocity.X; //add ship velocity X component to the bullets allowing for moving and shooting
                     bulletPosition.Y = bulletPosition.Y - 6;
                     bulletPosition.X = bulletPosition.X + -15;
-                    bullet2 = new Bullet(bulletPosition, bulletVelocity, hostileBullet, hitTier2);
+                    bullet2 = new Bullet(bulletPosition, bulletVelocity, bulletOrientation, hitTier2);
                     bullet2.setTexture(bullet3Texture);
                     bullet2.setTextureData(bullet3TextureData);
                     playerBullets.Add(bullet2);                    
@@ -384,7 +384,7 @@ namespace NeonPrime
                 // and then incremented just below, so it has to pass 1 again before the next pair.
                 if (weaponPowerLevel > 3 && playersROFCount > 1)
                 {
-                    int hostileBullet = 0;
+                    int bulletOrientation = 0;
                     bulletPosition = playerShip.getPosition();
                     bulletPosition.X = bulletPosition.X + playersShipVelocity.X; //add ship velocity X component to the bullets allowing for moving and shooting
                     bulletPosition.Y = bulletPosition.Y - 10;
@@ -393,7 +393,7 @@ namespace NeonPrime
                     // mirrored about straight up, one 5 degrees to each side (assuming
                     // calculateVelocity uses degrees).
                     bulletVelocity= gameCalculations.calculateVelocity(-85, bulletSpeed);
-                    Bullet bullet3 = new Bullet(bulletPosition, bulletVelocity, hostileBullet, hitTier3);
+                    Bullet bullet3 = new Bullet(bulletPosition, bulletVelocity, bulletOrientation, hitTier3);
                     bullet3.setTexture(bullet1Texture);
                     bullet3.setTextureData(bullet1TextureData);
                     playerBullets.Add(bullet3);
@@ -403,7 +403,7 @@ namespace NeonPrime
                     bulletPosition.Y = bulletPosition.Y - 10;
                     bulletPosition.X = bulletPosition.X + -20;
                     bulletVelocity = gameCalculations.calculateVelocity(265, bulletSpeed);
-                    bullet3 = new Bullet(bulletPosition, bulletVelocity, hostileBullet, hitTier3);
+                    bullet3 = new Bullet(bulletPosition, bulletVelocity, bulletOrientation, hitTier3);
                     bullet3.setTextureData(bullet1TextureData);
                     bullet3.setTexture(bullet1Texture);
                     playerBullets.Add(bullet3);
@@ -427,8 +427,8 @@ namespace NeonPrime
             Vector2 bulletPosition = enemyShips[enemyShipNumber].getPosition();
             Texture2D powerUpTexture = Content.Load<Texture2D>("powerUp");
             bulletVelocity.Y = 2;
-            int hostileBullet = 0;
-            Bullet bullet = new Bullet(bulletPosition, bulletVelocity, hostileBullet, hitDamage);
+            int bulletOrientation = 0;
+            Bullet bullet = new Bullet(bulletPosition, bulletVelocity, bulletOrientation, hitDamage);
             bullet.setTexture(powerUpTexture);
             powerUps.Add(bullet);
         }
@@ -966,7 +966,7 @@ namespace NeonPrime
                         /// </summary>
                         if (enemyShips[index].getSpaceShipStatus() == "moving")
                         {
-                            double getDistance = gameCalculations.calculateDistance(enemyPosition.X, enemyPosition.Y, targetPosition.X, targetPosition.Y);
+                            double distanceToTarget = gameCalculations.calculateDistance(enemyPosition.X, enemyPosition.Y, targetPosition.X, targetPosition.Y);
                             Vector2 shipVelocity = enemyShips[index].getVelocity();
                             enemyPosition.X = enemyPosition.X + shipVelocity.X;
                             enemyPosition.Y = enemyPosition.Y + shipVelocity.Y;
@@ -974,7 +974,7 @@ namespace NeonPrime
                             // A ship counts as arrived within speed + 20 pixels of its target,
                             // which is 24 at speed 4, so it cannot overshoot and oscillate. It is
                             // also forced to arrive if it ends up above Y -50.
-                            if (getDistance < (enemyShips[index].getShipSpeed() + 20) || enemyPosition.Y < -50)
+                            if (distanceToTarget < (enemyShips[index].getShipSpeed() + 20) || enemyPosition.Y < -50)
                             {
                                 enemyShips[index].setArrivedAtTarget(true);
                                 enemyShips[index].setSpaceShipStatus("arrived");                               
@@ -2195,12 +2195,12 @@ namespace NeonPrime
             {
                 bulletPosition.X = xPosition;
                 bulletPosition.Y = yPosition;
-                int hostileBullet = 0;
+                int bulletOrientation = 0;
                 bulletPosition.Y = bulletPosition.Y - 40;
                 bulletPosition.X = bulletPosition.X - 1;
                 velocity.X = 0;
                 velocity.Y = -shipMovement;
-                Bullet bullet = new Bullet(bulletPosition, velocity, hostileBullet, bulletDamage);
+                Bullet bullet = new Bullet(bulletPosition, velocity, bulletOrientation, bulletDamage);
                 bullet.setTexture(missileTexture);
                 playerBullets.Add(bullet);
                 heroTime = 0;
